@@ -1,0 +1,10 @@
+using System.Web;
+namespace evreTra.Belnovo_AboutPage
+{
+    public class ModelVO
+    {
+        public ModelVO()
+        {
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Data.Linq;
+using System.Linq.Expressions;
+using System.Web;
+
+namespace evreTra.MelroTec
+{
+    public class ListHelper
+    {
+        public List<Web.MelroTec_Article> Top(int count)
+        {
+            using (Web.EvreTraDataClassesDataContext db = new Web.EvreTraDataClassesDataContext())
+            {
+                var q = db.MelroTec_Articles.OrderByDescending(a => a.Date);
+                var r = q.Take(count).ToList();
+                return r;
+            }
+        }
+
+        public List<Web.MelroTec_Article> Cat(string Name, int count)
+        {
+            using (Web.EvreTraDataClassesDataContext db = new Web.EvreTraDataClassesDataContext())
+            {
+                var q = db.MelroTec_Articles.Where(a => a.Path == Name).OrderByDescending(a => a.Date);
+                var r = q.Take(count).ToList();
+                return r;
+            }
+        }
+
+        public List<Web.MelroTec_Article> Relations(int count)
+        {
+            using (Web.EvreTraDataClassesDataContext db = new Web.EvreTraDataClassesDataContext())
+            {
+                var q = from a in db.MelroTec_Articles
+                        orderby db.NEWID()
+                        select a;
+                var r = q.Take(count).ToList();
+                return r;
+            }
+        }
+
+    }
+}
