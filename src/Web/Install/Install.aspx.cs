@@ -19,8 +19,7 @@ namespace evreTra.Web.Install
         }
         protected void Button_To2_Click(object sender, EventArgs e)
         {
-            using (var conn = new System.Data.SqlClient.SqlConnection(
-                System.Configuration.ConfigurationManager.ConnectionStrings["evreTraConnectionString"].ConnectionString))
+            using (var conn = EvreTraDataClassesDataContext.CreateConnection())
             {
                 try
                 {
@@ -74,13 +73,12 @@ namespace evreTra.Web.Install
         }
         protected void Button_To5_Click(object sender, EventArgs e)
         {
-            using (var conn = new System.Data.SqlClient.SqlConnection(
-                System.Configuration.ConfigurationManager.ConnectionStrings["evreTraConnectionString"].ConnectionString))
+            using (var conn = EvreTraDataClassesDataContext.CreateConnection())
             {
                 var cmd = conn.CreateCommand();
                 conn.Open();
                 cmd.CommandType = System.Data.CommandType.Text;
-                cmd.CommandText = System.IO.File.ReadAllText(Server.MapPath("~\\Install\\sql.txt"));
+                cmd.CommandText = System.IO.File.ReadAllText(Server.MapPath("~/Install/sql.txt"));
                 cmd.ExecuteNonQuery();
                 conn.Close();
             }

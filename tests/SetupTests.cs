@@ -1,0 +1,48 @@
+using System.IO;
+using Xunit;
+
+namespace evreTra.Tests
+{
+    [Collection("site")]
+    public class SetupTests
+    {
+        private readonly Site site;
+        public SetupTests(Site site) { this.site = site; }
+
+        [Fact]
+        public void WizardWritesSettingsThenSendsOnToAdmin()
+        {
+            var config = File.ReadAllText(Path.Combine(site.Root, "web.config"));
+            Assert.Contains("key=\"RootPath\" value=\"" + site.Root + "/\"", config);
+            Assert.Contains("key=\"SiteName\" value=\"evreTra\"", config);
+            Assert.Contains("LoginForm.aspx?ReturnUrl=%2fadmin", new Browser(site.BaseUrl).Get("/Install/Install.aspx").Url);
+        }
+
+        [Fact]
+        public void WizardStaysOnStepThreeWhenPasswordsDiffer()
+        {
+            Assert.Contains("TextBox_Pass2", site.MismatchPage);
+            Assert.DoesNotContain("TextBox_SiteName", site.MismatchPage);
+        }
+
+        [Fact]
+        public void AdminAreaIsRefusedInAnyLetterCaseWithoutLogin()
+        {
+            foreach (var path in new[] { "/admin", "/admin/MenuForm.aspx", "/ADMIN/MenuForm.aspx", "/Admin/RoleListForm.aspx" })
+                Assert.Contains("/LoginForm.aspx?ReturnUrl=", new Browser(site.BaseUrl).Get(path).Url);
+        }
+
+        [Fact]
+        public void LoginRefusesWrongPasswordThenLogsInAndOut()
+        {
+            var b = new Browser(site.BaseUrl).Login(Site.Admin, "wrong1");
+            Assert.Contains("登陆错误", b.Html);
+            b.Login(Site.Admin, Site.Password);
+            Assert.Contains("/admin/Default.aspx", b.Url);
+            Assert.True(b.Html.Contains("TreeView_Menu"), b.Html);
+            b.Click("LinkButton＿logout");
+            Assert.EndsWith("/LoginForm.aspx", b.Url);
+            Assert.Contains("/LoginForm.aspx?ReturnUrl=", b.Get("/admin/Default.aspx").Url);
+        }
+    }
+}
