@@ -11,7 +11,7 @@ namespace evreTra.Tests
     /// <summary>A client that keeps cookies and posts Web Forms back with their hidden fields.</summary>
     public sealed class Browser
     {
-        private readonly CookieContainer cookies = new CookieContainer();
+        public readonly CookieContainer Cookies = new CookieContainer();
         private readonly string baseUrl;
         public string Url, Html;
         public HttpStatusCode Status;
@@ -50,10 +50,16 @@ namespace evreTra.Tests
             return Get("/LoginForm.aspx").Post("tbName", name, "tbPass", password, "ibLogin.x", "1", "ibLogin.y", "1");
         }
 
+        public Browser Register(string name, string confirm = Site.Password)
+        {
+            return Get("/RegisterForm.aspx").Post("TextBox_Name", name, "TextBox_Email", name + "@example.com", "TextBox_Pass", Site.Password,
+                "TextBox_Pass2", confirm, "TextBox_Question", "q", "TextBox_Answer", "a", "Button_Register", "x");
+        }
+
         public Browser Send(string url, string contentType, byte[] body)
         {
             var request = (HttpWebRequest)WebRequest.Create(url);
-            request.CookieContainer = cookies;
+            request.CookieContainer = Cookies;
             if (body != null)
             {
                 request.Method = "POST";

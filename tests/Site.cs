@@ -49,6 +49,20 @@ namespace evreTra.Tests
             return new Browser(BaseUrl).Login(Admin, Password);
         }
 
+        /// <summary>Runs SQL on the site's database; returns the first column of the first row.</summary>
+        public object Sql(string sql, params object[] values)
+        {
+            using (var connection = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Root + "/App_Data/evreTra.db;BinaryGUID=False"))
+            using (var command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = sql;
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                return command.ExecuteScalar();
+            }
+        }
+
         public static void Shell(string file, params string[] args)
         {
             var p = Process.Start(new ProcessStartInfo(file, "\"" + string.Join("\" \"", args) + "\"") { UseShellExecute = false });
