@@ -15,6 +15,10 @@ namespace evreTra.Tests
             var config = File.ReadAllText(Path.Combine(site.Root, "web.config"));
             Assert.Contains("key=\"RootPath\" value=\"" + site.Root + "/\"", config);
             Assert.Contains("key=\"SiteName\" value=\"evreTra\"", config);
+            // The rest of web.config survives the save, so the site starts again from it.
+            Assert.Contains("<add name=\"evreTraConnectionString\"", config);
+            Assert.Contains("<add name=\"SqliteMembershipProvider\"", config);
+            Assert.Contains("<forms loginUrl=\"~/LoginForm.aspx\" />", config);
             Assert.Contains("LoginForm.aspx?ReturnUrl=%2fadmin", new Browser(site.BaseUrl).Get("/Install/Install.aspx").Url);
         }
 

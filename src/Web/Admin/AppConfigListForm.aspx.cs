@@ -55,7 +55,7 @@ namespace evreTra.Web.Admin
             System.Configuration.Configuration config = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration(Request.ApplicationPath);
             System.Configuration.AppSettingsSection appSetting = (System.Configuration.AppSettingsSection)(config.GetSection("appSettings"));
             appSetting.Settings[k].Value = v;
-            config.Save();
+            WebConfig.Save(config);
             GridView_AppSetting.EditIndex = -1;
             AppSettingList();
         }
@@ -71,7 +71,7 @@ namespace evreTra.Web.Admin
             if (appSetting.Settings[k] != null)
                 return;
             appSetting.Settings.Add(k, v);
-            config.Save();
+            WebConfig.Save(config);
             TextBox_Key.Text = "";
             TextBox_Value.Text = "";
             AppSettingList();
@@ -82,7 +82,7 @@ namespace evreTra.Web.Admin
             System.Configuration.Configuration config = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration(Request.ApplicationPath);
             System.Configuration.AppSettingsSection appSetting = (System.Configuration.AppSettingsSection)(config.GetSection("appSettings"));
             appSetting.Settings.Remove(GridView_AppSetting.DataKeys[e.RowIndex].Values[0].ToString());
-            config.Save();
+            WebConfig.Save(config);
             AppSettingList();
         }
 

@@ -89,7 +89,7 @@ namespace evreTra.Web.Install
             settings.Settings.Add("RootPath", Server.MapPath("/"));
             settings.Settings.Add("SiteName", TextBox_SiteName.Text.Trim());
             settings.Settings.Add("SiteUrl", TextBox_Url.Text.Trim());
-            configuration.Save();
+            WebConfig.Save(configuration);
 
             MultiView_Setup.SetActiveView(View_Step5);
         }
