@@ -57,9 +57,9 @@ namespace evreTra.Web
         }
 
         [global::System.Data.Linq.Mapping.FunctionAttribute(Name="NEWID", IsComposable=true)]
-        public System.Nullable<System.Guid> NEWID()
+        public System.Guid NEWID()
         {
-            return ((System.Nullable<System.Guid>)(this.ExecuteMethodCall(this, ((MethodInfo)(MethodInfo.GetCurrentMethod()))).ReturnValue));
+            return ((System.Guid)(this.ExecuteMethodCall(this, ((MethodInfo)(MethodInfo.GetCurrentMethod()))).ReturnValue));
         }
     }
 
