@@ -26,15 +26,32 @@ namespace evreTra.Tests
             return Send(baseUrl + path, null, null);
         }
 
-        /// <summary>Posts the current page back with its hidden fields and the given name, value pairs.</summary>
-        public Browser Post(params string[] fields)
+        private Dictionary<string, string> Form(string[] fields)
         {
             var form = Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
                 .Cast<Match>().ToDictionary(m => WebUtility.HtmlDecode(m.Groups[1].Value), m => WebUtility.HtmlDecode(m.Groups[2].Value));
             for (int i = 0; i < fields.Length; i += 2)
                 form[fields[i]] = fields[i + 1];
+            return form;
+        }
+
+        /// <summary>Posts the current page back with its hidden fields and the given name, value pairs.</summary>
+        public Browser Post(params string[] fields)
+        {
+            var form = Form(fields);
             var body = string.Join("&", form.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value)));
             return Send(Url, "application/x-www-form-urlencoded", Encoding.UTF8.GetBytes(body));
+        }
+
+        /// <summary>Posts the current page back as multipart/form-data, with one file.</summary>
+        public Browser PostFile(string fileField, string fileName, string content, params string[] fields)
+        {
+            var body = new StringBuilder();
+            foreach (var f in Form(fields))
+                body.Append("--b\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
+            body.Append("--b\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\n");
+            body.Append("Content-Type: text/plain\r\n\r\n" + content + "\r\n--b--\r\n");
+            return Send(Url, "multipart/form-data; boundary=b", Encoding.UTF8.GetBytes(body.ToString()));
         }
 
         /// <summary>Follows the first __doPostBack link whose target contains the given text.</summary>
