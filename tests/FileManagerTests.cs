@@ -14,8 +14,7 @@ namespace evreTra.Tests
         public FileManagerTests(Site site)
         {
             this.site = site;
-            site.Sql("INSERT INTO Belnovo_Plugin (Name, Path, DefaultPage) SELECT 'Files', 'Belnovo_Filemanager', 'default' " +
-                "WHERE NOT EXISTS (SELECT 1 FROM Belnovo_Plugin WHERE Path = 'Belnovo_Filemanager')");
+            site.RegisterPlugIn("Belnovo_Filemanager");
         }
 
         private static string Page(string query) { return "/admin/PlugInForm.aspx?g=Belnovo_Filemanager" + query; }

@@ -14,8 +14,7 @@ namespace evreTra.Tests
         public MelroTecTests(Site site)
         {
             this.site = site;
-            site.Sql("INSERT INTO Belnovo_Plugin (Name, Path, DefaultPage) SELECT 'MelroTec', 'MelroTec', 'default' " +
-                "WHERE NOT EXISTS (SELECT 1 FROM Belnovo_Plugin WHERE Path = 'MelroTec')");
+            site.RegisterPlugIn("MelroTec");
         }
 
         private static string Page(string name) { return "/admin/PlugInForm.aspx?g=MelroTec&p=" + name; }

@@ -63,6 +63,13 @@ namespace evreTra.Tests
             }
         }
 
+        /// <summary>Registers a plug-in by its path, as the plug-in list page does, unless it is there.</summary>
+        public void RegisterPlugIn(string path)
+        {
+            Sql("INSERT INTO Belnovo_Plugin (Name, Path, DefaultPage) SELECT @p0, @p0, 'default' " +
+                "WHERE NOT EXISTS (SELECT 1 FROM Belnovo_Plugin WHERE Path = @p0)", path);
+        }
+
         public static void Shell(string file, params string[] args)
         {
             var p = Process.Start(new ProcessStartInfo(file, "\"" + string.Join("\" \"", args) + "\"") { UseShellExecute = false });
