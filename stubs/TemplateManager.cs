@@ -72,7 +72,7 @@ namespace Ader.TemplateEngine
                         pos = Render(pos + Else.Length, test ? null : output, IfEnd);
                     pos += IfEnd.Length;
                 }
-                else if (template[pos] == '#')
+                else if (template[pos] == '#' && template.IndexOf('#', pos + 1) > 0)
                 {
                     int end = template.IndexOf('#', pos + 1);
                     if (output != null)
