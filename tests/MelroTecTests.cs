@@ -40,9 +40,10 @@ namespace evreTra.Tests
                 site.Sql("INSERT INTO MelroTec_Article (Title, Path, Date) VALUES (@p0, @p1, @p2)", path + i, path, DateTime.Now.AddDays(i));
         }
 
-        private string CatCommand(Browser b, string path, string button)
+        /// <summary>The postback target of a grid row's button, the row found by one of its cells.</summary>
+        private static string RowCommand(Browser b, string cell, string button)
         {
-            var m = Regex.Match(b.Html, "<td>" + path + "</td>.*?__doPostBack\\(&#39;([^&]+" + button + ")&#39;", RegexOptions.Singleline);
+            var m = Regex.Match(b.Html, "<td>" + cell + "</td>.*?__doPostBack\\(&#39;([^&]+" + button + ")&#39;", RegexOptions.Singleline);
             return m.Groups[1].Value;
         }
 
@@ -84,7 +85,7 @@ namespace evreTra.Tests
             var id = SaveArticle(b, "Gone away", "gone");
             b.Get(Page("ArticleList"));
             Assert.Contains("p=ArticleDetail&amp;id=" + id + "\">Gone away</a>", b.Html);
-            b.Click(Regex.Match(b.Html, "<td>" + id + "</td>.*?__doPostBack\\(&#39;([^&]+)&#39;", RegexOptions.Singleline).Groups[1].Value);
+            b.Click(RowCommand(b, id.ToString(), "LinkButton_Delete"));
             Assert.Equal("该文章已被删除", Read("gone/" + id + ".html"));
             Assert.DoesNotContain("Gone away", Read("rss.xml"));
             Assert.DoesNotContain("Gone away", Read("gone/rss.xml"));
@@ -95,7 +96,7 @@ namespace evreTra.Tests
         {
             var b = NewCategory("Many", "many");
             Seed("many", 25);
-            b.Get(Page("Cat")).Click(CatCommand(b, "many", "LinkButton_List"));
+            b.Get(Page("Cat")).Click(RowCommand(b, "many", "LinkButton_List"));
             var first = Read("many/default-1.html");
             Assert.Contains("<a href=\"default.html\">Home</a>", first);
             Assert.Contains("<a href=\"default-2.html\">Previous</a>", first);
@@ -106,8 +107,8 @@ namespace evreTra.Tests
             Assert.Contains("<a href=\"default-1.html\">End</a>", last);
             Assert.DoesNotContain(">Home<", last);
             Assert.Contains(">End<", Read("many/default-2.html"));
-            b.Click(CatCommand(b, "many", "LinkButton_Page"));
-            b.Click(CatCommand(b, "many", "LinkButton_SiteMap"));
+            b.Click(RowCommand(b, "many", "LinkButton_Page"));
+            b.Click(RowCommand(b, "many", "LinkButton_SiteMap"));
             var sitemap = Read("many/sitemap.xml");
             foreach (var id in site.Sql("SELECT group_concat(ID) FROM MelroTec_Article WHERE Path = 'many'").ToString().Split(','))
             {
