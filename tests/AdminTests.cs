@@ -21,10 +21,13 @@ namespace evreTra.Tests
             var id = site.Sql("SELECT ID FROM Belnovo_Menu WHERE Name = 'Articles'");
             b.Get("/admin/MenuForm.aspx?cid=" + id).Post(P + "TextBox_Name", "Child", P + "TextBox_Url", "/c/", P + "Button_Save", "x");
             Assert.Equal(id.ToString(), site.Sql("SELECT ParentID FROM Belnovo_Menu WHERE Name = 'Child'").ToString());
+            b.Get("/admin/MenuForm.aspx?cid=" + site.Sql("SELECT ID FROM Belnovo_Menu WHERE Name = 'Child'")).Post(P + "TextBox_Name", "Grand", P + "TextBox_Url", "/g/", P + "Button_Save", "x");
+            var tree = Regex.Matches(b.Get("/admin/Default.aspx").Html, "href=\"([^\"]*)\"[^>]*>(Articles|Child|Grand)<").Cast<Match>().Select(m => m.Groups[2].Value + m.Groups[1].Value);
+            Assert.Equal(new[] { "Articles/news/", "Child/c/", "Grand/g/" }, tree);
             b.Get("/admin/MenuForm.aspx?cid=0&id=" + id).Post(P + "TextBox_Name", "News", P + "TextBox_Url", "/n/", P + "Button_Save", "x");
             Assert.Equal("/n/", site.Sql("SELECT Url FROM Belnovo_Menu WHERE Name = 'News'"));
             b.Get("/admin/MenuForm.aspx?cid=0&id=" + id).Post(P + "Button_Delete", "x");
-            Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM Belnovo_Menu"));
+            Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM Belnovo_Menu WHERE Name <> 'Grand'"));
         }
 
         [Fact]

@@ -39,8 +39,6 @@ namespace evreTra.Web.Admin
                     subnode.Value = m.ID.ToString();
                     subnode.PopulateOnDemand = true;
                     node.ChildNodes.Add(subnode);
-
-                    TreeView_Menu_Bind(subnode);
                 }
             }
         }
