@@ -61,9 +61,11 @@ namespace evreTra.Tests
         [Fact]
         public void UploadLandsInAFolderInsideTheSiteAndIsRefusedOutside()
         {
-            var b = site.LoggedIn().Get(Page("&p=Upload&q=" + WebUtility.UrlEncode(Local("images"))));
+            Directory.CreateDirectory(Local("images/R&D"));
+            var b = site.LoggedIn().Get(Page("&p=Upload&q=" + WebUtility.UrlEncode(Local("images/R&D"))));
+            Assert.Contains("images/R&amp;D</span>", b.Html);
             b.PostFile(P + "FileUpload_File", "up.txt", "uploaded", P + "Button_Save", "x");
-            Assert.Equal("uploaded", File.ReadAllText(Local("images/up.txt")));
+            Assert.Equal("uploaded", File.ReadAllText(Local("images/R&D/up.txt")));
             b.Get(Page("&p=Upload&q=" + WebUtility.UrlEncode(Path.GetTempPath())))
                 .PostFile(P + "FileUpload_File", "evretra-up.txt", "x", P + "Button_Save", "x");
             Assert.Contains("非法路径", b.Html);

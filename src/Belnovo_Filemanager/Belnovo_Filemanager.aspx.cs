@@ -21,7 +21,7 @@ namespace evreTra.Belnovo_Filemanager
         {
             if (this.Page.IsPostBack)
                 return;
-            Label_Path.Text = HttpUtility.UrlDecode(Request["q"], Encoding.UTF8);
+            Label_Path.Text = HttpUtility.HtmlEncode(HttpUtility.UrlDecode(Request["q"], Encoding.UTF8));
         }
 
         protected void Button_Save_Click(object sender, EventArgs e)
@@ -29,7 +29,7 @@ namespace evreTra.Belnovo_Filemanager
             String root = Path.GetFullPath(Server.MapPath("/"));
             if (!root.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 root += Path.DirectorySeparatorChar;
-            String dir = Path.GetFullPath(Label_Path.Text.Trim());
+            String dir = Path.GetFullPath(HttpUtility.HtmlDecode(Label_Path.Text.Trim()));
             if (!dir.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 dir += Path.DirectorySeparatorChar;
             if (!dir.StartsWith(root, StringComparison.OrdinalIgnoreCase))
