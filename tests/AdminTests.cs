@@ -26,6 +26,8 @@ namespace evreTra.Tests
             Assert.Equal(new[] { "Articles/news/", "Child/c/", "Grand/g/" }, tree);
             b.Get("/admin/MenuForm.aspx?cid=0&id=" + id).Post(P + "TextBox_Name", "News", P + "TextBox_Url", "/n/", P + "Button_Save", "x");
             Assert.Equal("/n/", site.Sql("SELECT Url FROM Belnovo_Menu WHERE Name = 'News'"));
+            b.Get("/admin/MenuForm.aspx?cid=0&id=x").Post(P + "Button_Delete", "x");
+            Assert.Equal(1L, site.Sql("SELECT COUNT(*) FROM Belnovo_Menu WHERE Name = 'News'"));
             b.Get("/admin/MenuForm.aspx?cid=0&id=" + id).Post(P + "Button_Delete", "x");
             Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM Belnovo_Menu WHERE Name <> 'Grand'"));
         }

@@ -45,6 +45,10 @@ namespace evreTra.Tests
             request.GetResponse().Dispose();
             Assert.Equal(1L, site.Sql("SELECT COUNT(*) FROM Belnovo_Stat WHERE UserAgent = 'stats-test' AND IP = '127.0.0.1' " +
                 "AND Page = @p0 AND Referer = 'http://example.com/' AND LogTime IS NOT NULL", site.BaseUrl + "/news/1.html"));
+            request = (HttpWebRequest)WebRequest.Create(site.BaseUrl + "/stats.ashx");
+            request.UserAgent = "stats-direct";
+            request.GetResponse().Dispose();
+            Assert.Equal(1L, site.Sql("SELECT COUNT(*) FROM Belnovo_Stat WHERE UserAgent = 'stats-direct' AND Page IS NULL"));
         }
     }
 }

@@ -31,10 +31,11 @@ namespace evreTra.Web
             if (Membership.ValidateUser(tbName.Text.Trim(), tbPass.Text.Trim()))
             {
                 FormsAuthentication.SetAuthCookie(tbName.Text.Trim(), cbPersistent.Checked);
-                if (String.IsNullOrEmpty(Request["returnurl"]))
+                String returnurl = Request["returnurl"];
+                if (String.IsNullOrEmpty(returnurl) || !returnurl.StartsWith("/") || returnurl.StartsWith("//") || returnurl.StartsWith("/\\"))
                     Response.Redirect("~/admin");
                 else
-                    Response.Redirect(Request["returnurl"]);
+                    Response.Redirect(returnurl);
             }
             else
             {

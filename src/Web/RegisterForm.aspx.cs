@@ -32,6 +32,7 @@ namespace evreTra.Web
             catch (Exception ex)
             {
                 Label_Resault.Text = ex.Message.ToString();
+                return;
             }
 
             if (iCreateOK == System.Web.Security.MembershipCreateStatus.Success)

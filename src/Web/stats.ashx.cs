@@ -22,7 +22,7 @@ namespace evreTra.Web
                 Belnovo_Stat ds = new Belnovo_Stat();
                 ds.IP = HttpContext.Current.Request.UserHostAddress;
                 ds.UserAgent = HttpContext.Current.Request.UserAgent;
-                ds.Page = HttpContext.Current.Request.UrlReferrer.ToString();
+                ds.Page = HttpContext.Current.Request.UrlReferrer?.ToString();
                 ds.Referer = HttpContext.Current.Request["referer"];
                 ds.LogTime = DateTime.Now;
                 context1.Belnovo_Stats.InsertOnSubmit(ds);

@@ -101,7 +101,8 @@ namespace evreTra.Web.Admin
         {
             using (var bc = new EvreTraDataClassesDataContext())
             {
-                int.TryParse(Request["id"], out int_catid);
+                if (!int.TryParse(Request["id"], out int_catid))
+                    return;
                 var cats = bc.Belnovo_Menus.Where(m => m.ParentID == int_catid || m.ID == int_catid).ToList();
                 if (cats != null && cats.Count() > 0)
                 {
