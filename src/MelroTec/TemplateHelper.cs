@@ -53,6 +53,8 @@ namespace evreTra.MelroTec
                 var clist = cms.MelroTec_Categories.ToList();
                 var cat =
                     cms.MelroTec_Categories.SingleOrDefault(c => c.ID == catid);
+                if (cat == null)
+                    return;
                 // Each category names its own list template, which is found under
                 // RootPath\template.
                 string filepath = ConfigurationManager.AppSettings["RootPath"] + "template\\" +
@@ -77,7 +79,7 @@ namespace evreTra.MelroTec
                 if (pagecount > 2 && all)
                 {
                     var carticle =
-                        cms.MelroTec_Articles.Where(a => a.Path == cat.Path).OrderBy(a => a.Date).OrderBy
+                        cms.MelroTec_Articles.Where(a => a.Path == cat.Path).OrderBy(a => a.Date).ThenBy
                             (a => a.ID).ToList();
                     for (int i = 1; i <= pagecount; i++)
                     {
@@ -129,7 +131,7 @@ namespace evreTra.MelroTec
                 //取最新20条数据 //先倒序
                 var allarticle =
                     cms.MelroTec_Articles.Where(a => a.Path == cat.Path).OrderByDescending(a => a.Date)
-                       .OrderByDescending
+                       .ThenByDescending
                         (a => a.ID).Take(20).ToList();
                 count = allarticle.Count;
                 int newcount = count/pagesize;
@@ -225,6 +227,8 @@ namespace evreTra.MelroTec
                 // article page.
                 var cat =  //获得栏目
                     cms.MelroTec_Categories.SingleOrDefault(c => c.Path == art.Path);
+                if (cat == null)
+                    return;
                 // The article page is saved as RootPath\Path\ID + PageExt, which is the same URL
                 // form used by the feeds and the sitemap.
                 string filepath = ConfigurationManager.AppSettings["RootPath"] + art.Path + "\\" + art.ID +
