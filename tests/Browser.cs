@@ -62,9 +62,9 @@ namespace evreTra.Tests
             return Post(new[] { "__EVENTTARGET", m.Groups[1].Value, "__EVENTARGUMENT", m.Groups[2].Value }.Concat(fields).ToArray());
         }
 
-        public Browser Login(string name, string password)
+        public Browser Login(string name, string password, string path = "/LoginForm.aspx")
         {
-            return Get("/LoginForm.aspx").Post("tbName", name, "tbPass", password, "ibLogin.x", "1", "ibLogin.y", "1");
+            return Get(path).Post("tbName", name, "tbPass", password, "ibLogin.x", "1", "ibLogin.y", "1");
         }
 
         public Browser Register(string name, string confirm = Site.Password)

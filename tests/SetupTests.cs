@@ -48,9 +48,8 @@ namespace evreTra.Tests
             Assert.EndsWith("/LoginForm.aspx", b.Url);
             Assert.Contains("/LoginForm.aspx?ReturnUrl=", b.Get("/admin/Default.aspx").Url);
             // A return address on this site is followed; one on another site is not.
-            b.Get("/admin/MenuForm.aspx").Post("tbName", Site.Admin, "tbPass", Site.Password, "ibLogin.x", "1", "ibLogin.y", "1");
-            Assert.EndsWith("/admin/MenuForm.aspx", b.Url);
-            b.Get("/LoginForm.aspx?ReturnUrl=http%3a%2f%2fexample.invalid%2f").Post("tbName", Site.Admin, "tbPass", Site.Password, "ibLogin.x", "1", "ibLogin.y", "1");
+            Assert.EndsWith("/admin/MenuForm.aspx", b.Login(Site.Admin, Site.Password, "/admin/MenuForm.aspx").Url);
+            b.Login(Site.Admin, Site.Password, "/LoginForm.aspx?ReturnUrl=http%3a%2f%2fexample.invalid%2f");
             Assert.Contains("/admin/Default.aspx", b.Url);
         }
     }
