@@ -44,7 +44,7 @@ namespace evreTra.Tests
             b.Login(Site.Admin, Site.Password);
             Assert.Contains("/admin/Default.aspx", b.Url);
             Assert.True(b.Html.Contains("TreeView_Menu"), b.Html);
-            b.Click("LinkButton＿logout");
+            b.Click("LinkButton_Logout");
             Assert.EndsWith("/LoginForm.aspx", b.Url);
             Assert.Contains("/LoginForm.aspx?ReturnUrl=", b.Get("/admin/Default.aspx").Url);
             // A return address on this site is followed; one on another site is not.

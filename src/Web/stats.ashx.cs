@@ -17,7 +17,7 @@ namespace evreTra.Web
 
         public void ProcessRequest(HttpContext context)
         {
-            using (EvreTraDataClassesDataContext context1 = new EvreTraDataClassesDataContext())
+            using (EvreTraDataClassesDataContext db = new EvreTraDataClassesDataContext())
             {
                 Belnovo_Stat ds = new Belnovo_Stat();
                 ds.IP = HttpContext.Current.Request.UserHostAddress;
@@ -25,8 +25,8 @@ namespace evreTra.Web
                 ds.Page = HttpContext.Current.Request.UrlReferrer?.ToString();
                 ds.Referer = HttpContext.Current.Request["referer"];
                 ds.LogTime = DateTime.Now;
-                context1.Belnovo_Stats.InsertOnSubmit(ds);
-                context1.SubmitChanges();
+                db.Belnovo_Stats.InsertOnSubmit(ds);
+                db.SubmitChanges();
             }
         }
 

@@ -9,9 +9,9 @@ namespace evreTra.Web.Admin
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            GetlUserList();
+            GetUserList();
         }
-        private void GetlUserList()
+        private void GetUserList()
         {
             //绑定数据
             GridView_UserList.DataSource = System.Web.Security.Membership.GetAllUsers();
@@ -20,7 +20,7 @@ namespace evreTra.Web.Admin
         protected void GridView_UserList_PageIndexChanging(object sender, GridViewPageEventArgs e)
         {
             GridView_UserList.PageIndex = e.NewPageIndex; //当前页索引
-            GetlUserList();
+            GetUserList();
         }
     }
 }

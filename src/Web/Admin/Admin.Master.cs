@@ -47,7 +47,7 @@ namespace evreTra.Web.Admin
             TreeView_Menu_Bind(e.Node);
         }
 
-        protected void LinkButton＿logout_Click(object sender, EventArgs e)
+        protected void LinkButton_Logout_Click(object sender, EventArgs e)
         {
             System.Web.Security.FormsAuthentication.SignOut();
             this.Response.Redirect("~/LoginForm.aspx");

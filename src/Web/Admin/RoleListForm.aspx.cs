@@ -11,10 +11,10 @@ namespace evreTra.Web.Admin
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            BindDate();
+            BindData();
         }
 
-        private void BindDate()
+        private void BindData()
         {
             GridView_Roles.DataSource = Roles.GetAllRoles();
             GridView_Roles.DataBind();
@@ -23,7 +23,7 @@ namespace evreTra.Web.Admin
         public void LinkButtonClick(object sender, CommandEventArgs e)
         {
             Roles.DeleteRole((string)e.CommandArgument);
-            BindDate();
+            BindData();
         }
 
         protected void Button_Add_Click(object sender, EventArgs e)
@@ -32,7 +32,7 @@ namespace evreTra.Web.Admin
             if (string.IsNullOrEmpty(str)||Roles.RoleExists(str))
                 return;
             Roles.CreateRole(str);
-            BindDate();
+            BindData();
         }
     }
 }
