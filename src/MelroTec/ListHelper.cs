@@ -13,8 +13,7 @@ namespace evreTra.MelroTec
             using (Web.EvreTraDataClassesDataContext db = new Web.EvreTraDataClassesDataContext())
             {
                 var q = db.MelroTec_Articles.OrderByDescending(a => a.Date);
-                var r = q.Take(count).ToList();
-                return r;
+                return q.Take(count).ToList();
             }
         }
 
@@ -23,8 +22,7 @@ namespace evreTra.MelroTec
             using (Web.EvreTraDataClassesDataContext db = new Web.EvreTraDataClassesDataContext())
             {
                 var q = db.MelroTec_Articles.Where(a => a.Path == Name).OrderByDescending(a => a.Date);
-                var r = q.Take(count).ToList();
-                return r;
+                return q.Take(count).ToList();
             }
         }
 
@@ -35,8 +33,7 @@ namespace evreTra.MelroTec
                 var q = from a in db.MelroTec_Articles
                         orderby db.NEWID()
                         select a;
-                var r = q.Take(count).ToList();
-                return r;
+                return q.Take(count).ToList();
             }
         }
 

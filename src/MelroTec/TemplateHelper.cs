@@ -81,14 +81,13 @@ namespace evreTra.MelroTec
                     var carticle =
                         cms.MelroTec_Articles.Where(a => a.Path == cat.Path).OrderBy(a => a.Date).ThenBy
                             (a => a.ID).ToList();
-                    for (int i = 1; i <= pagecount; i++)
+                    for (int k = 1; k <= pagecount; k++)
                     {
-                        int k = i;
                         // Page k starts at (k-1)*pagesize. For example, page 3 starts at article
                         // 20.
                         int st = (k - 1)*pagesize;
                         var temparticle =
-                            carticle.ToList().Skip(st).Take(pagesize).ToList();
+                            carticle.Skip(st).Take(pagesize).ToList();
                         TemplateManager mant = TemplateManager.FromString(temp);
                         mant.SetValue("Article", temparticle);
                         mant.SetValue("CatList", clist);
@@ -150,7 +149,7 @@ namespace evreTra.MelroTec
                     int k = pagecount + 1 - i;
                     int st = (i - 1)*pagesize;
                     var temparticle =
-                        allarticle.ToList().Skip(st).Take(pagesize).ToList();
+                        allarticle.Skip(st).Take(pagesize).ToList();
                     TemplateManager mant = TemplateManager.FromString(temp);
                     mant.SetValue("Article", temparticle);
                     mant.SetValue("CatList", clist);

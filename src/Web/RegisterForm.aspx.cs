@@ -31,7 +31,7 @@ namespace evreTra.Web
             }
             catch (Exception ex)
             {
-                Label_Resault.Text = ex.Message.ToString();
+                Label_Resault.Text = ex.Message;
                 return;
             }
 

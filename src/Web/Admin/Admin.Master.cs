@@ -21,8 +21,7 @@ namespace evreTra.Web.Admin
         }
         protected override void Render(HtmlTextWriter writer)
         {
-            var endTime = DateTime.Now;
-            lbTime.Text = string.Format("页面执行时间：{0}　秒", (endTime - startTime).TotalSeconds);
+            lbTime.Text = string.Format("页面执行时间：{0}　秒", (DateTime.Now - startTime).TotalSeconds);
             base.Render(writer);
         }
         private void TreeView_Menu_Bind(TreeNode node)

@@ -29,7 +29,7 @@ namespace evreTra.Web.Admin
         {
             System.Configuration.Configuration config = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration(Request.ApplicationPath);
             System.Configuration.AppSettingsSection appSetting = (System.Configuration.AppSettingsSection)(config.GetSection("appSettings"));
-            IEnumerable<System.Configuration.KeyValueConfigurationElement> kvc = appSetting.Settings.Cast<KeyValueConfigurationElement>().Select(a => a);
+            IEnumerable<System.Configuration.KeyValueConfigurationElement> kvc = appSetting.Settings.Cast<KeyValueConfigurationElement>();
             GridView_AppSetting.DataSource = kvc.ToList();
             GridView_AppSetting.DataBind();
         }
